@@ -52,6 +52,7 @@ public class UserPreferences : MonoBehaviour {
 		// Awake always stores "Privelin" before reading the key back, so any value saved on an
 		// earlier run is overwritten and never used.
 		SetUserPreferences ("Privelin");
+		Constant._dName = GetUserPreferences ();
 		// The three setters must run after SetUserPreferences, because each one re-reads
 		// "UserPref" from PlayerPrefs.
 		SetAdIds (GetUserPreferences());

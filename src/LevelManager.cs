@@ -72,6 +72,7 @@ public class LevelManager : MonoBehaviour {
 			
 			_next.GetComponent<Button> ().interactable = false;
 			AudioManager._Instance.buttonSound ();
+			ShowDialog ();
 		}
 	
 	}

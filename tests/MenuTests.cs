@@ -90,19 +90,14 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void LoadingSwitchesToItsScene () {
-		Load("MainMenu");
-		new GameObject("Loading").AddComponent<Loading>().sceneName = "WeaponSelection";
-		PlayerLoop.Run(0.1f);
-		Assert.Equal("WeaponSelection", Application.loadedLevelName);
-	}
-
-	[Fact]
-	public void LoadingWithoutASceneLoadsNothing () {
+	public void LoadingSwitchesToItsSceneOnly () {
 		Load("MainMenu");
 		new GameObject("Loading").AddComponent<Loading>().sceneName = "";
 		PlayerLoop.Run(0.1f);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
+		new GameObject("Loading").AddComponent<Loading>().sceneName = "WeaponSelection";
+		PlayerLoop.Run(0.1f);
+		Assert.Equal("WeaponSelection", Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -13,18 +13,18 @@ public class GameController : MonoBehaviour {
 	public Image Healthbar;
 	public string levelName;
 	GameObject Bomb;
-	float Minuts, Hours, Secont;
+	float Minutes, Hours, Seconds;
 	bool isGameOver, isGameFail, isAdDisplay;
-	int Clevel, Slevel;
+	int completedLevel, selectedLevel;
 	int tEnemy, kEnemy;
 	public Text lblEnemy, lblTime;
 	public Text[] infoLbl;
 	float totalTime;
 
-	private int tempLevelNo = 1;
+	private int levelNo = 1;
 	
 	public static GameController Instance;
-	private string st = string.Empty;
+	private string timeText = string.Empty;
 	
 	private void Awake() 
 	{
@@ -50,18 +50,18 @@ public class GameController : MonoBehaviour {
 	
 	void Start () 
 	{
-		tempLevelNo = PlayerPrefs.GetInt(Constant._CurrentLevel);
+		levelNo = PlayerPrefs.GetInt(Constant._CurrentLevel);
 		// Level numbers are 1-based while the per-level tables are 0-based, so level 3 reads index
 		// 2; a stored level of 0 would index -1.
-		Constant.TotalEnemy = Constant.enemyArr[tempLevelNo -1];
-		Constant.TotalBomb = Constant.BombArr[tempLevelNo -1];
-		totalTime = Constant.timeArr[tempLevelNo -1];
-		Bomb = PlayerInitlize.Instance.BombObj[tempLevelNo -1];
+		Constant.TotalEnemy = Constant.enemyArr[levelNo -1];
+		Constant.TotalBomb = Constant.BombArr[levelNo -1];
+		totalTime = Constant.timeArr[levelNo -1];
+		Bomb = PlayerInitlize.Instance.BombObj[levelNo -1];
 		
 		objectivePanel.SetActive(false);
 		mainPanel.SetActive(false);
 		// Level 12 hides the next button, since it is treated as the last mission.
-		if(tempLevelNo == 12)
+		if(levelNo == 12)
 		{
 			_next.SetActive(false);
 		}
@@ -93,14 +93,14 @@ public class GameController : MonoBehaviour {
 		// fails at about 0:00, not below it.
 		int eTime = (int)totalTime;
 		CalculateTime();
-		st = string.Empty;
-		st += (int)Minuts;
-		st += ":";
-		st += (int)Secont;
+		timeText = string.Empty;
+		timeText += (int)Minutes;
+		timeText += ":";
+		timeText += (int)Seconds;
 
 		if (lblTime) 
 		{
-			lblTime.text = st;
+			lblTime.text = timeText;
 		}
 		// isTimeUp makes OnFail run once, even though totalTime keeps falling on later frames.
 		if (eTime == 0 && !Constant.isTimeUp) 
@@ -206,29 +206,29 @@ public class GameController : MonoBehaviour {
 			}
 		}
 		AudioManager._Instance.adSource[0].volume =0;
-		InforDisplay ();
+		InfoDisplay ();
 		SetTimeScale();
 		congratxPanel.SetActive (true);
 		gCompletePanel.SetActive (true);
 		
-		Slevel = PlayerPrefs.GetInt(Constant._CurrentLevel);
-		Clevel = PlayerPrefs.GetInt(Constant._LevelCompleted);
+		selectedLevel = PlayerPrefs.GetInt(Constant._CurrentLevel);
+		completedLevel = PlayerPrefs.GetInt(Constant._LevelCompleted);
 		
 		// Progress advances only when the level just played is the furthest unlocked one;
 		// replaying an earlier level leaves it unchanged.
-		if(Clevel == Slevel)
+		if(completedLevel == selectedLevel)
 		{
-			if(Clevel <= 12)
+			if(completedLevel <= 12)
 			{
-				Clevel = Clevel+1;
-				PlayerPrefs.SetInt(Constant._LevelCompleted, Clevel);
+				completedLevel = completedLevel+1;
+				PlayerPrefs.SetInt(Constant._LevelCompleted, completedLevel);
 			}
 			else{
 				levelName = "MainMenu";
 			}
 		}
 		else{
-			PlayerPrefs.SetInt(Constant._CurrentLevel, Slevel);
+			PlayerPrefs.SetInt(Constant._CurrentLevel, selectedLevel);
 		}
 		
 	}
@@ -244,7 +244,7 @@ public class GameController : MonoBehaviour {
 			AdsNetwork.ShowNonIncentiveAd("unity",true,false,true,true,true);
 		}
 		AudioManager._Instance.adSource[0].volume =0;
-		InforDisplay ();
+		InfoDisplay ();
 		congratxPanel.SetActive (true);
 		gFailPanel.SetActive (true);
 	}
@@ -252,19 +252,19 @@ public class GameController : MonoBehaviour {
 	public void NextLevel () 
 	{
 		AudioManager._Instance.buttonSound();
-		Slevel = tempLevelNo + 1;
-		PlayerPrefs.SetInt (Constant._CurrentLevel, Slevel);
-		Debug.Log ("The Selected Value is==" + Slevel);
+		selectedLevel = levelNo + 1;
+		PlayerPrefs.SetInt (Constant._CurrentLevel, selectedLevel);
+		Debug.Log ("The Selected Value is==" + selectedLevel);
 		AdsNetwork.ShowNonIncentiveAd("chartboost",true,false,true,true,true);
 		Application.LoadLevel ("LevelSelection");
 	}
 	
 	void CalculateTime() 
 	{
-		// Minuts is fractional and truncated when shown, so 125 s displays as "2:5".
-		Minuts = totalTime / 60;
-		Hours = Minuts / 60;
-		Secont = totalTime % 60;
+		// Minutes is fractional and truncated when shown, so 125 s displays as "2:5".
+		Minutes = totalTime / 60;
+		Hours = Minutes / 60;
+		Seconds = totalTime % 60;
 	}
 
 	void SetTimeScale () 
@@ -276,22 +276,22 @@ public class GameController : MonoBehaviour {
 		}
 	}
 	
-	void InforDisplay () 
+	void InfoDisplay () 
 	{
 		// Each kill pays 300 cash, so 7 kills add 2100 to the saved balance.
-		float expCost = Constant.killEnemy * 300;
-		PlayerPrefs.SetFloat(Constant._Cash ,PlayerPrefs.GetFloat(Constant._Cash) + expCost);
+		float earnedCash = Constant.killEnemy * 300;
+		PlayerPrefs.SetFloat(Constant._Cash ,PlayerPrefs.GetFloat(Constant._Cash) + earnedCash);
 		if (infoLbl[0]) 
 		{
 			infoLbl[0].text = Constant.killEnemy.ToString();
 		}
 		if (infoLbl[1]) 
 		{
-			infoLbl[1].text = st.ToString();
+			infoLbl[1].text = timeText;
 		}
 		if (infoLbl[2]) 
 		{
-			infoLbl[2].text = "$ " + expCost.ToString();
+			infoLbl[2].text = "$ " + earnedCash.ToString();
 		}
 	}
 }

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class DifuseBombScript : MonoBehaviour {
 	public static DifuseBombScript _Instance= null;
-	bool isBombDismiss;
+	bool isBombDefused;
 	// Use this for initialization
 	void Start () {
 	// Each bomb's Start zeroes the shared counter. Every bomb must therefore start before any
@@ -37,21 +37,21 @@ public class DifuseBombScript : MonoBehaviour {
 	            // fixed timestep of 0.02 s, that is about 4 seconds.
 	            if (GameController.Instance.bombBar.fillAmount < 1f)
 	            {
-					BBCalculte();
+					FillBombBar();
 	            }
 	            else if (GameController.Instance.bombBar.fillAmount == 1f)
 	            {
-					BBReset();
+					ResetBombBar();
 					// Turning off the collider stops further trigger callbacks for this bomb.
 					// GetChild(0) needs at least one child.
 					GetComponent<CapsuleCollider>().enabled = false;
-					if(transform.gameObject.GetComponent<MapMarker>()){
-						transform.gameObject.GetComponent<MapMarker>().isActive = false ;
+					if(GetComponent<MapMarker>()){
+						GetComponent<MapMarker>().isActive = false ;
 					}
-					transform.gameObject.transform.GetChild(0).gameObject.SetActive(false);
+					transform.GetChild(0).gameObject.SetActive(false);
 					// Guards against counting the same bomb twice.
-					if(!isBombDismiss){
-						isBombDismiss = true ;
+					if(!isBombDefused){
+						isBombDefused = true ;
 						Constant.DifcuseBomb++;
 					}
 	            }
@@ -65,16 +65,16 @@ public class DifuseBombScript : MonoBehaviour {
     {
         if (col.gameObject.tag.Equals("Player"))
         {
-            BBReset();
+            ResetBombBar();
         }
     }	
     
-    void BBCalculte()
+    void FillBombBar()
     {
         GameController.Instance.bombBar.gameObject.SetActive(true);
         GameController.Instance.bombBar.fillAmount = GameController.Instance.bombBar.fillAmount + 0.005f;
     }
-    void BBReset()
+    void ResetBombBar()
     {
         GameController.Instance.bombBar.gameObject.SetActive(false);
         GameController.Instance.bombBar.fillAmount = 0f;

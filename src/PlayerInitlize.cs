@@ -10,7 +10,7 @@ public class PlayerInitlize : MonoBehaviour {
 	public GameObject[] level;
 	public GameObject[] playerPos;
 	public GameObject[] BombObj;
-	int lCoun;
+	int levelNo;
 	
 	public static PlayerInitlize Instance;
 	
@@ -33,24 +33,23 @@ public class PlayerInitlize : MonoBehaviour {
 
 	void Start () 
 	{
-		lCoun = PlayerPrefs.GetInt (Constant._CurrentLevel);
+		levelNo = PlayerPrefs.GetInt (Constant._CurrentLevel);
 		
 		// A stored level of 0 skips placement.
-		if (lCoun != 0) 
+		if (levelNo != 0) 
 		{
-			level[lCoun - 1].SetActive(true);
-			Debug.Log("Object ----"+level[lCoun - 1].name);
-			fpsPlayer.transform.position = playerPos[lCoun - 1].transform.position;
-			Vector3 temp = new Vector3(0,playerPos[lCoun - 1].transform.eulerAngles.y,0);
-			fpsCamera.GetComponent<SmoothMouseLook>().originalRotation.eulerAngles = temp;
+			level[levelNo - 1].SetActive(true);
+			Debug.Log("Object ----"+level[levelNo - 1].name);
+			fpsPlayer.transform.position = playerPos[levelNo - 1].transform.position;
+			fpsCamera.GetComponent<SmoothMouseLook>().originalRotation.eulerAngles = new Vector3(0,playerPos[levelNo - 1].transform.eulerAngles.y,0);
 		}
 		// Levels 1-5 get 150 hit points, 6-10 get 200, and anything else, including 0, gets 250.
-		if(lCoun >0 && lCoun <=5)
+		if(levelNo >0 && levelNo <=5)
 		{
 			fpsPlayer.GetComponent<FPSPlayer>().hitPoints =150;
 			fpsPlayer.GetComponent<FPSPlayer>().maximumHitPoints =150;
 		}
-		else if(lCoun > 5 && lCoun <= 10)
+		else if(levelNo > 5 && levelNo <= 10)
 		{
 			fpsPlayer.GetComponent<FPSPlayer>().hitPoints =200;
 			fpsPlayer.GetComponent<FPSPlayer>().maximumHitPoints =200;

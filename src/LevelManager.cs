@@ -10,7 +10,7 @@ public class LevelManager : MonoBehaviour {
 	public GameObject[] lockImg;
 	public GameObject[] replaceImage;
 	public GameObject _next;
-	private int temVal;
+	private int selectedLevel;
 	private int unLockCount;
 
 
@@ -60,12 +60,12 @@ public class LevelManager : MonoBehaviour {
 
 
 		if (val <= unLockCount) {
-			temVal = val;
+			selectedLevel = val;
 			AudioManager._Instance.buttonSound1 ();
 			PlayerPrefs.SetInt (Constant._CurrentLevel, val);
 			// Selection is 1-based: level val highlights replaceImage[val - 1]. If no level is
 			// completed, Start passes 0 and this index is -1.
-			replaceImage [temVal - 1].SetActive (true);
+			replaceImage [selectedLevel - 1].SetActive (true);
 			_next.GetComponent<Button> ().interactable = true;
 
 		} else {

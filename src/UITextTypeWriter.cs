@@ -7,7 +7,7 @@ public class UITextTypeWriter : MonoBehaviour {
 	private Text txt;
 	private string story;
 	public GameObject OkButton;
-	private int number=0;
+	private int typedCount=0;
 	private int  levelNo = 1;
 
 	void Start ()
@@ -73,10 +73,10 @@ public class UITextTypeWriter : MonoBehaviour {
 		{
 			txt.text += c;
 			yield return new WaitForSeconds(0.1f);
-			number ++;
-			// The OK button appears only after the last character, because number counts
+			typedCount ++;
+			// The OK button appears only after the last character, because typedCount counts
 			// characters typed so far.
-			if(number == story.Length)
+			if(typedCount == story.Length)
 			{
 				OkButton.SetActive(true);
 			}

@@ -26,9 +26,7 @@ public class GameRewarded : MonoBehaviour {
 	{
 		// Each completed rewarded video adds a flat 2500 to the saved cash.
 		float coinReward = 2500;
-		float currentCoins = PlayerPrefs.GetFloat (Constant._Cash);
-		float totalCoins = currentCoins + coinReward;
-		PlayerPrefs.SetFloat (Constant._Cash, totalCoins);
+		PlayerPrefs.SetFloat (Constant._Cash, PlayerPrefs.GetFloat (Constant._Cash) + coinReward);
 	}
 	
 }
